@@ -8,9 +8,26 @@ namespace Silverlight
     {
         public static void Run(Application application)
         {
-            application.OnStartup();
+            Call(application, application.OnStartup);
             Console.WriteLine(application.RootVisual);
-            application.OnExit();
+            Call(application, application.OnExit);
+        }
+
+        private static void Call(Application application, Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception exception)
+            {
+                ApplicationUnhandledExceptionEventArgs e = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+                application.OnUnhandledException(e);
+                if (!e.Handled)
+                {
+                    throw;
+                }
+            }
         }
     }
 }

@@ -43,5 +43,23 @@ namespace TreeFileFolder.Tests
             Assert.Same(selector.FileTemplate, tree.Items[0].Items[0].Items[2].HeaderTemplate);
             Assert.Same(selector.FileTemplate, tree.Items[5].HeaderTemplate);
         }
+
+        [Fact]
+        public void UnhandledErrorIsReportedToThePage()
+        {
+            StringWriter error = new StringWriter();
+            Console.SetError(error);
+            Console.SetOut(new StringWriter());
+            App app = new App();
+            app.Startup += (sender, e) => throw new InvalidOperationException("a \"b\"\r\nc");
+            ApplicationUnhandledExceptionEventArgs reported = null;
+            app.UnhandledException += (sender, e) => reported = e;
+
+            Plugin.Run(app);
+
+            Assert.True(reported.Handled);
+            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'b'\\nc   at ", error.ToString());
+            Assert.EndsWith("\");" + Environment.NewLine, error.ToString());
+        }
     }
 }
