@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -60,6 +61,33 @@ namespace TreeFileFolder.Tests
             Assert.True(reported.Handled);
             Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'b'\\nc   at ", error.ToString());
             Assert.EndsWith("\");" + Environment.NewLine, error.ToString());
+        }
+
+        [Fact]
+        public void FileFolderSelectorPicksTheApplicationTemplates()
+        {
+            App app = new App();
+            FileFolderSelector selector = new FileFolderSelector();
+            FileProperty file = new FileProperty { Name = "notes.txt" };
+            FolderProperty folder = new FolderProperty { Name = "Docs" };
+            folder.AllChildren.Add(file);
+
+            Assert.Same(app.Resources["fileTemplate"], selector.SelectTemplate(file, null));
+            Assert.Same(app.Resources["folderTemplate"], selector.SelectTemplate(folder, null));
+            RadTreeView tree = new RadTreeView { ItemTemplateSelector = selector, ItemsSource = new[] { folder } };
+            Assert.Equal("Docs" + Environment.NewLine + "  notes.txt", tree.ToString());
+        }
+
+        [Fact]
+        public void SettingSelItemRaisesPropertyChanged()
+        {
+            MainViewModel model = new MainViewModel();
+            List<string> changed = new List<string>();
+            model.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+
+            model.SelItem = new Entry();
+
+            Assert.Equal(new[] { "SelItem" }, changed);
         }
     }
 }
